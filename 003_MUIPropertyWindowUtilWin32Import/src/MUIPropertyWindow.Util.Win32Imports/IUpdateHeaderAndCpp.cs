@@ -1,0 +1,5 @@
+public interface IUpdateHeaderAndCpp
+{
+    void UpdateHeaderAndCpp(string headerText, string cppText, string controlName, string eventPropertyName, string eventPropertyValue);
+    string GetFileContent();
+}

@@ -1,0 +1,7 @@
+namespace MUIPropertyWindow
+{
+    public interface IUpdateXml
+    {
+        void UpdateXml();
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows;
+using WUI = System.Windows;
+
+namespace MuiControl
+{
+    public class MuiSearchEdit : MuiBaseControl
+    {
+        private String text;
+        private string onChange;
+
+        public MuiSearchEdit(MuiBaseControl muiBaseControl, string text) : base(muiBaseControl)
+        {
+            this.text = text;
+        }
+
+        [Category("Appearance")]
+        public string Text
+        {
+            get => text;
+            set
+            {
+                text = value;
+                propertyWindow.updateXml("Text", value);
+            }
+        }
+
+        [Category("Appearance")]
+        [Description("Determines color or the control"), DefaultValue(typeof(Color)), Browsable(false)]
+        public override Color Color
+        {
+            get { return color; }
+        }
+
+        [Browsable(false), Category("Events")]
+        public string OnChange
+        {
+            get => onChange;
+            set
+            {
+                if (EventUpdateFiles == false)  // load from xml file
+                {
+                    onChange = value;
+                }
+                else // regular load
+                {
+                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
+                    bool isValid = provider.IsValidIdentifier(value);
+
+                    if (isValid)
+                    {
+                        onChange = value;
+                    }
+                    else
+                    {
+                        MessageBox.Show("Specified value can not be function name");
+                        return;
+                    }
+
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
+                    string headerSnippet = "	void EVENTNAME(Obnetro::MUI::SearchEdit& searchEdit, Obnetro::MUI::EventArgs& args);\n";
+                    string cppSnippet = "\n\nvoid CLASSNAME::EVENTNAME(Obnetro::MUI::SearchEdit& searchEdit, Obnetro::MUI::EventArgs& args)\n{\n\n}";
+
+                    propertyWindow.AddEventToHeaderAndCppFile(headerSnippet, cppSnippet, name, "OnChange", value);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows;
+
+namespace MuiControl
+{
+    public class MuiTabControl : MuiBaseControl
+    {
+        private string onChange;
+        private string onChanging;
+
+        public MuiTabControl(MuiBaseControl muiBaseControl) : base(muiBaseControl)
+        {}
+
+        [Category("Appearance")]
+        [Description("Determines color or the control"), DefaultValue(typeof(Color)), Browsable(false)]
+        public override Color Color
+        {
+            get { return color; }
+        }
+
+        [Browsable(false), Category("Events")]
+        public string OnChange
+        {
+            get => onChange;
+            set
+            {
+                if (EventUpdateFiles == false)  // load from xml file
+                {
+                    onChange = value;
+                }
+                else // regular load
+                {
+                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
+                    bool isValid = provider.IsValidIdentifier(value);
+
+                    if (isValid)
+                    {
+                        onChange = value;
+                    }
+                    else
+                    {
+                        MessageBox.Show("Specified value can not be function name");
+                        return;
+                    }
+
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
+                    string headerSnippet = "	void EVENTNAME(Obnetro::MUI::TabControl& tabControl, Obnetro::MUI::EventArgs& args);\n";
+                    string cppSnippet = "\n\nvoid CLASSNAME::EVENTNAME(Obnetro::MUI::TabControl& tabControl, Obnetro::MUI::EventArgs& args)\n{\n\n}";
+
+                    propertyWindow.AddEventToHeaderAndCppFile(headerSnippet, cppSnippet, name, "OnChange", value);
+                }
+            }
+        }
+
+        [Browsable(false), Category("Events")]
+        public string OnChanging
+        {
+            get => onChanging;
+            set
+            {
+                if (EventUpdateFiles == false)  // load from xml file
+                {
+                    onChanging = value;
+                }
+                else // regular load
+                {
+                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
+                    bool isValid = provider.IsValidIdentifier(value);
+
+                    if (isValid)
+                    {
+                        onChanging = value;
+                    }
+                    else
+                    {
+                        MessageBox.Show("Specified value can not be function name");
+                        return;
+                    }
+
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
+                    string headerSnippet = "	void EVENTNAME(Obnetro::MUI::TabControl& tabControl, Obnetro::MUI::EventArgs& args);\n";
+                    string cppSnippet = "\n\nvoid CLASSNAME::EVENTNAME(Obnetro::MUI::TabControl& tabControl, Obnetro::MUI::EventArgs& args)\n{\n\n}";
+
+                    propertyWindow.AddEventToHeaderAndCppFile(headerSnippet, cppSnippet, name, "OnChanging", value);
+                }
+            }
+        }
+    }
+}

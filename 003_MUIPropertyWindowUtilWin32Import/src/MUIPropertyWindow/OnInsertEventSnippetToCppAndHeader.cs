@@ -1,0 +1,4 @@
+namespace MUIPropertyWindow
+{
+    public delegate void OnInsertEventSnippetToCppAndHeader(string headerSnippet, string cppSnippet, string controlName, string eventName, string eventNameValue);
+}
