@@ -19,7 +19,8 @@ namespace PropTab
 		
 		public override bool CanExtend(object extendee)
 		{
-			return extendee is TestControl;
+			// the property window's MuiControl.* objects, told by name as FillDictionary does
+			return extendee is TestControl || extendee.GetType().ToString().StartsWith("MuiControl.");
 		}
 		
 		public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object component, Attribute[] attrs)

@@ -346,6 +346,37 @@ public delegate void IMuiWindowPreviewEvents_OnMuiEventEventHandler([global::Sys
 [global::System.Runtime.InteropServices.ComVisible(false)]
 public delegate void IMuiWindowPreviewEvents_OnPaintEventHandler();
 
+/// <summary>
+/// The .NET events of the IMuiWindowPreviewEvents source interface.
+/// </summary>
+[global::System.Runtime.InteropServices.ComEventInterface(typeof(IMuiWindowPreviewEvents), typeof(IMuiWindowPreviewEvents_EventProvider))]
+[global::System.Runtime.InteropServices.ComVisible(false)]
+[global::System.Runtime.InteropServices.TypeLibType((short)16)]
+public interface IMuiWindowPreviewEvents_Event {
+    event IMuiWindowPreviewEvents_OnActivateEventHandler OnActivate;
+    event IMuiWindowPreviewEvents_OnAfterMonitorDpiChangedEventHandler OnAfterMonitorDpiChanged;
+    event IMuiWindowPreviewEvents_OnBeforeMonitorDpiChangedEventHandler OnBeforeMonitorDpiChanged;
+    event IMuiWindowPreviewEvents_OnClickEventHandler OnClick;
+    event IMuiWindowPreviewEvents_OnCreateEventHandler OnCreate;
+    event IMuiWindowPreviewEvents_OnDblClickEventHandler OnDblClick;
+    event IMuiWindowPreviewEvents_OnDestroyEventHandler OnDestroy;
+    event IMuiWindowPreviewEvents_OnDeactivateEventHandler OnDeactivate;
+    event IMuiWindowPreviewEvents_OnKeyPressEventHandler OnKeyPress;
+    event IMuiWindowPreviewEvents_OnMouseEnterEventHandler OnMouseEnter;
+    event IMuiWindowPreviewEvents_OnMouseLeaveEventHandler OnMouseLeave;
+    event IMuiWindowPreviewEvents_OnPaintEventHandler OnPaint;
+    event IMuiWindowPreviewEvents_OnMuiEventEventHandler OnMuiEvent;
+}
+
+/// <summary>
+/// The coclass interface of the MUI window preview control.
+/// </summary>
+[global::System.Runtime.InteropServices.ComImport]
+[global::System.Runtime.InteropServices.Guid("0106CC3C-6BD2-4CEF-A1F8-59175B668E48")]
+[global::System.Runtime.InteropServices.CoClass(typeof(MuiWindowPreviewClass))]
+public interface MuiWindowPreview : IMuiWindowPreview, IMuiWindowPreviewEvents_Event {
+}
+
 [global::System.Runtime.InteropServices.ComImport]
 [global::System.Runtime.InteropServices.Guid("A8E359E7-A955-4DF7-862A-D01C0CD9854C")]
 [global::System.Runtime.InteropServices.ClassInterface((short)0)]
@@ -445,4 +476,18 @@ public class MuiWindowPreviewClass : IMuiWindowPreview, MuiWindowPreview, IMuiWi
     [global::System.Runtime.InteropServices.DispId(234)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern double GetScalingFactor();
+
+    public virtual extern event IMuiWindowPreviewEvents_OnActivateEventHandler OnActivate;
+    public virtual extern event IMuiWindowPreviewEvents_OnAfterMonitorDpiChangedEventHandler OnAfterMonitorDpiChanged;
+    public virtual extern event IMuiWindowPreviewEvents_OnBeforeMonitorDpiChangedEventHandler OnBeforeMonitorDpiChanged;
+    public virtual extern event IMuiWindowPreviewEvents_OnClickEventHandler OnClick;
+    public virtual extern event IMuiWindowPreviewEvents_OnCreateEventHandler OnCreate;
+    public virtual extern event IMuiWindowPreviewEvents_OnDblClickEventHandler OnDblClick;
+    public virtual extern event IMuiWindowPreviewEvents_OnDestroyEventHandler OnDestroy;
+    public virtual extern event IMuiWindowPreviewEvents_OnDeactivateEventHandler OnDeactivate;
+    public virtual extern event IMuiWindowPreviewEvents_OnKeyPressEventHandler OnKeyPress;
+    public virtual extern event IMuiWindowPreviewEvents_OnMouseEnterEventHandler OnMouseEnter;
+    public virtual extern event IMuiWindowPreviewEvents_OnMouseLeaveEventHandler OnMouseLeave;
+    public virtual extern event IMuiWindowPreviewEvents_OnPaintEventHandler OnPaint;
+    public virtual extern event IMuiWindowPreviewEvents_OnMuiEventEventHandler OnMuiEvent;
 }
