@@ -187,7 +187,7 @@ namespace MuiControl
         public MuiBaseControl GetMuiBaseControl() { return this; }
         protected string name;
         private Size size;
-        public Boolean EventUpdateFiles = true;
+        public bool EventUpdateFiles = true;
         private Align align;
         private Boolean enabled;
         private Visibility visible;
