@@ -108,7 +108,7 @@ namespace ChangeTracker
             var index = GetIndexOfXPathComponent(xmlContent, xPath, out nodeName);
 
             ConvertIndexToLineAndColumnInsideTextView(index, textViewAdapter, out line, out col);
-            textViewAdapter.SetSelectionMode(TextSelMode.TextSelModeStream);
+            textViewAdapter.SetSelectionMode(TextSelMode.SM_STREAM);
         }
 
         private static void ConvertIndexToLineAndColumnInsideTextView(int index, IVsTextView textViewAdapter, out int line, out int col)
@@ -210,7 +210,7 @@ namespace ChangeTracker
             System.Xml.XmlNode foundNode = doc.SelectSingleNode(Utils.ControlXPath);
 
             ParentLayoutControl parentLayoutControl = new ParentLayoutControl();
-            parentLayoutControl.parentLayoutControlEnum = ParentLayoutControl.ParentLayoutControlEnum.Default;
+            parentLayoutControl.parentLayoutControlEnum = ParentLayoutControl.ParentLayoutControlEnum.None;
 
             string parentNodeName = foundNode.ParentNode.Name;
             while (parentNodeName != "Window" && parentNodeName != "Dialog")
@@ -218,10 +218,10 @@ namespace ChangeTracker
                 if (parentNodeName == "StackPanel")
                 {
                     parentLayoutControl.parentLayoutControlEnum = ParentLayoutControl.ParentLayoutControlEnum.StackPanel;
-                    var attribute = foundNode.Attributes["Orientation"];
+                    var attribute = foundNode.ParentNode.Attributes["Orientation"];
                     if (attribute != null)
-                        if (foundNode.Attributes["Orientation"].Value == "Horizontal")
-                            parentLayoutControl.stackPanelOrientation = ParentLayoutControl.StackPanelOrientation.Horziontal;
+                        if (foundNode.ParentNode.Attributes["Orientation"].Value == "Horizontal")
+                            parentLayoutControl.stackPanelOrientation = ParentLayoutControl.StackPanelOrientation.Horizontal;
                         else
                             parentLayoutControl.stackPanelOrientation = ParentLayoutControl.StackPanelOrientation.Vertical;
 
@@ -230,13 +230,13 @@ namespace ChangeTracker
                 else if (parentNodeName == "Grid")
                 {
                     parentLayoutControl.parentLayoutControlEnum = ParentLayoutControl.ParentLayoutControlEnum.Grid;
-                    parentLayoutControl.stackPanelOrientation = ParentLayoutControl.StackPanelOrientation.Default;
+                    parentLayoutControl.stackPanelOrientation = ParentLayoutControl.StackPanelOrientation.None;
                     return parentLayoutControl;
                 }
                 else if (parentNodeName == "CaptionPanel")
                 {
                     parentLayoutControl.parentLayoutControlEnum = ParentLayoutControl.ParentLayoutControlEnum.CaptionPanel;
-                    parentLayoutControl.stackPanelOrientation = ParentLayoutControl.StackPanelOrientation.Default;
+                    parentLayoutControl.stackPanelOrientation = ParentLayoutControl.StackPanelOrientation.None;
                     return parentLayoutControl;
                 }
 
@@ -534,12 +534,12 @@ namespace ChangeTracker
             XmlToCppConverter xmlToCppConverter = new XmlToCppConverter();
 
             XmlValidator validator = new XmlValidator();
-            if (!validator.Validate(currentFile, openedDocument))
+            if (!validator.Validate(currentFile, MUIDesignerToolWindowControl.FileContent))
             {
                 return;
             }
 
-            xmlToCppConverter.Convert(openedDocument, null, null, openedDocument);      
+            xmlToCppConverter.Convert(openedDocument, null, null, MUIDesignerToolWindowControl.FileContent);      
             
             #endregion
         }

@@ -47,6 +47,7 @@ namespace ChangeTracker
             xmlToCppConverter = new XmlToCppConverter();
             xmlValidator = new XmlValidator();
             MUIDesignerToolWindowControl.xmlValidator = new XmlValidator();
+            MUIDesignerToolWindowControl.OnSelectXmlControl = Utils.OnSelectXmlControl;
 
             Utils.CreateNotifier();
         }
