@@ -1,0 +1,3 @@
+#include "plugin.h"
+
+// Hello world example: shows a greeting window.

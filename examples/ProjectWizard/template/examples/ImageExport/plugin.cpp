@@ -1,0 +1,3 @@
+#include "plugin.h"
+
+// Image export example: writes the selected image to a file.

@@ -1,0 +1,3 @@
+#include "plugin.h"
+
+// Image filter example: blurs the selected image.
