@@ -5,12 +5,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class ChangeTrackerTests : IDisposable
+    public class ChangeTrackerTests : TempDirectoryTest
     {
-        readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-
-        public void Dispose() => Directory.Delete(dir, true);
-
         string Convert(string name, string xml)
         {
             var file = Path.Combine(dir, name + ".xml");

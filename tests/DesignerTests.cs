@@ -6,12 +6,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class DesignerTests : IDisposable
+    public class DesignerTests : TempDirectoryTest
     {
-        readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-
-        public void Dispose() => Directory.Delete(dir, true);
-
         [Fact]
         public void ValidateAcceptsOnlyWellFormedMuiDocuments()
         {

@@ -10,9 +10,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class WizardTests : IDisposable
+    public class WizardTests : TempDirectoryTest
     {
-        readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
         readonly string[] oldPaths = { Environment.GetEnvironmentVariable("OBNETRO_EXE_X86"), Environment.GetEnvironmentVariable("OBNETRO_EXE_X64") };
 
         public WizardTests()
@@ -21,11 +20,11 @@ namespace Tests
             Environment.SetEnvironmentVariable("OBNETRO_EXE_X64", null);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             Environment.SetEnvironmentVariable("OBNETRO_EXE_X86", oldPaths[0]);
             Environment.SetEnvironmentVariable("OBNETRO_EXE_X64", oldPaths[1]);
-            Directory.Delete(dir, true);
+            base.Dispose();
         }
 
         static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
