@@ -102,9 +102,10 @@ namespace Tests
         }
 
         [Fact]
-        public void EventNamesFromTheXmlAreLoadedWithoutSnippetRequests()
+        public void EventNamesBoundInFileContentAreLoadedWithoutSnippetRequests()
         {
-            var picker = (MuiDateTimePicker)Show(Xml("DateTimePicker", "Name", "when", "OnChange", "onWhenChange", "Date", "5/11/2026"), default);
+            window.FileContent = "\tother.OnChange += event(&ExportDialog::onOtherChange);\n\twhen.OnChange += event(&ExportDialog::onWhenChange);\n";
+            var picker = (MuiDateTimePicker)Show(Xml("DateTimePicker", "Name", "when", "OnChange", "fromXml", "Date", "5/11/2026"), default);
             Assert.Equal(("onWhenChange", new DateTime(2026, 11, 5)), (picker.OnChange, picker.Date));
             Assert.Empty(snippets);
             Assert.True(picker.EventUpdateFiles);

@@ -70,16 +70,17 @@ namespace MUIPropertyWindow
 
             var control = CreateControl(root.Name.LocalName, values);
             control.SetParentLayoutControl(parentLayoutControl);
+            CustomTab.selectedObject = control;
 
             control.EventUpdateFiles = false;
+            var handlers = CustomTab.GetEventHandlerNames(control.Name, FileContent ?? "");
             foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(control))
             {
-                if (property.Category == "Events" && values.TryGetValue(property.Name, out string handler))
+                if (property.Category == "Events" && handlers.TryGetValue(property.Name, out string handler) && handler != "")
                     property.SetValue(control, handler);
             }
             control.EventUpdateFiles = true;
 
-            CustomTab.selectedObject = control;
             propertyGrid.SelectedObject = control;
         }
 

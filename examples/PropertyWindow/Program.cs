@@ -1,6 +1,7 @@
 // Plays Visual Studio's and the designer's part for the property window: creates the PropertyWindow tool window,
 // shows its control in a form, hands it the picked control's properties XML (a file) and the parent layout
-// (Grid, CaptionPanel, StackPanel:Vertical, StackPanel:Horizontal or None), and prints what the window reports.
+// (Grid, CaptionPanel, StackPanel:Vertical, StackPanel:Horizontal or None), optionally the open document's text
+// (a file, as FileContent), and prints what the window reports.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -29,6 +30,8 @@ static class Program
         var form = new Form { Text = toolWindow.Caption, Width = 420, Height = 560 };
         control.Dock = DockStyle.Fill;
         form.Controls.Add(control);
+        if (args.Length > 2)
+            control.FileContent = File.ReadAllText(args[2]);
         control.ShowProperties(File.ReadAllText(args[0]), parent);
         Application.Run(form);
     }
