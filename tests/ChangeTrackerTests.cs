@@ -1,12 +1,88 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Threading.Tasks;
 using ChangeTracker;
+using Microsoft.VisualStudio;
+using Microsoft.VisualStudio.OLE.Interop;
+using Microsoft.VisualStudio.TextManager.Interop;
+using MUIDesignerNamespace;
 using Xunit;
 
 namespace Tests
 {
+    /// An interface of Visual Studio's editor, answered by a function of the called method's name and arguments.
+    class Fake<T> : RealProxy
+    {
+        private readonly Func<string, object[], object> answer;
+        private Fake(Func<string, object[], object> answer) : base(typeof(T)) { this.answer = answer; }
+
+        public static T Of(Func<string, object[], object> answer) => (T)new Fake<T>(answer).GetTransparentProxy();
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            var args = call.Args;
+            return new ReturnMessage(answer(call.MethodName, args) ?? VSConstants.S_OK, args, args.Length, call.LogicalCallContext, call);
+        }
+    }
+
     public class ChangeTrackerTests : TempDirectoryTest
     {
+        /// A text view showing text, one line per '\n'.
+        static IVsTextView TextView(string text)
+        {
+            var lines = text.Split('\n');
+            var buffer = Fake<IVsTextLines>.Of((name, args) =>
+            {
+                if (name == "GetLineCount") args[0] = lines.Length;
+                if (name == "GetLengthOfLine") args[1] = lines[(int)args[0]].Length;
+                if (name == "GetLineText") args[4] = text;
+                return null;
+            });
+            return Fake<IVsTextView>.Of((name, args) =>
+            {
+                if (name == "GetBuffer") args[0] = buffer;
+                if (name == "AddCommandFilter") args[1] = Fake<IOleCommandTarget>.Of((n, a) => null);
+                return null;
+            });
+        }
+
+        [Fact]
+        public void BackspaceInAMuiXmlRestartsTheRefreshTimerAndMovingTheCaretDoesNot()
+        {
+            var xml = "<Window xmlns='https://mui.obnetro.com/schema/1.1'><Button Name='b" + Guid.NewGuid().ToString("N") + "'/></Window>";
+            var filter = new TypeCharFilter(TextView(xml), null);
+            var group = VSConstants.VSStd2K;
+            filter.Exec(ref group, (uint)VSConstants.VSStd2KCmdID.LEFT, 0, IntPtr.Zero, IntPtr.Zero);
+            Thread.Sleep(1000);
+            Assert.NotEqual(xml, TypeCharFilter.OldFileContent);
+
+            filter.Exec(ref group, (uint)VSConstants.VSStd2KCmdID.BACKSPACE, 0, IntPtr.Zero, IntPtr.Zero);
+            Thread.Sleep(1000);
+            Assert.Equal(xml, TypeCharFilter.OldFileContent);
+            Assert.Equal(xml, MUIDesignerToolWindowControl.FileContent);
+        }
+
+        [Fact]
+        public void AnAttributeValueIsFoundPastEarlierMentionsOfItsName()
+        {
+            var xml = "<Window xmlns=\"https://mui.obnetro.com/schema/1.1\"><Grid><Button Name=\"TopButton\" MarginTop=\"4\" Top=\"10\"/></Grid></Window>";
+            MUIDesignerToolWindowControl.FileContent = xml;
+            typeof(ChangeTracker.Utils).GetProperty("ControlXPath").SetValue(null, "/Window/Grid/Button");
+            // as UpdateXmlAttributes finds the span of the value to replace
+            var args = new object[] { xml, "/Window/Grid/Button", null };
+            args = new object[] { Invoke("GetIndexOfXPathComponent", args), "Top", TextView(xml), null, null };
+            Assert.True(Task.Run(() => Invoke("FindIndexOfReplacement", args)).Wait(5000));
+            Assert.Equal("10", xml.Substring((int)args[3], (int)args[4]));
+        }
+
+        static object Invoke(string method, object[] args) =>
+            typeof(ChangeTracker.Utils).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+
         string Convert(string name, string xml)
         {
             var file = Path.Combine(dir, name + ".xml");

@@ -326,10 +326,10 @@ namespace ChangeTracker
             textViewAdapter.SetSelection(line, col, line, col + nodeName.Length );
 
             PropertyWindowControl PropertyWindow = MUIPropertyWindow.PropertyWindow.GetPropertyWindow();
-            PropertyWindow.onInsertEventSnippetToCppAndHeader = InsertEventSnippetToCppAndHeader;
 
             if (PropertyWindow != null)
             {
+                PropertyWindow.onInsertEventSnippetToCppAndHeader = InsertEventSnippetToCppAndHeader;
                 PropertyWindow.FileContent = MUIDesignerToolWindowControl.FileContent;
                 PropertyWindow.ValueChangedEvent += new PropertyWindowControl.MuiStringEventHandler(UpdateXmlAttributes);
 
@@ -354,12 +354,12 @@ namespace ChangeTracker
             InsertSnippetIntoFile(cppFilePath, cppSnippet, FileType.Cpp);
             InsertSnippetIntoFile(headerFilePath, headerSnippet, FileType.Header);
 
-            BindEventToControl(GetFileContent(headerFilePath), controlName, eventName, eventValue);
+            BindEventToControl(cppFilePath, GetFileContent(headerFilePath), controlName, eventName, eventValue);
         }
 
-        private static void BindEventToControl(string headerFileContent, string controlName, string eventPropertyName, string eventPropertyValue)
+        private static void BindEventToControl(string cppFilePath, string headerFileContent, string controlName, string eventPropertyName, string eventPropertyValue)
         {
-            GetITextView(MUIDesignerToolWindowControl.CurrentFile, out ITextView textView, out IVsTextView textViewAdapter);
+            GetITextView(cppFilePath, out ITextView textView, out IVsTextView textViewAdapter);
             string xmlContent = textView.VisualSnapshot.GetText();
 
             string className = GetClassName(headerFileContent).Substring(1);
@@ -587,7 +587,7 @@ namespace ChangeTracker
                     break;
                 }
 
-                partialXmlContent = MUIDesignerToolWindowControl.FileContent.Substring(indexOfReplacemet + indexOfMatch);
+                partialXmlContent = MUIDesignerToolWindowControl.FileContent.Substring(indexOfReplacemet + numOfBypassedChars + indexOfMatch);
                 numOfBypassedChars = numOfBypassedChars + indexOfMatch;
             }
         }

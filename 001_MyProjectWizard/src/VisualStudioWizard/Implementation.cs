@@ -81,7 +81,7 @@ namespace MyProjectWizard
 			FindExSearchLimitToDevices
 		}
 
-		[DllImport("kernel32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+		[DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
 		public static extern IntPtr FindFirstFileEx(
 			string lpFileName,
 			FINDEX_INFO_LEVELS fInfoLevelId,
@@ -91,7 +91,7 @@ namespace MyProjectWizard
 			int dwAdditionalFlags
 			);
 
-		[DllImport("kernel32", CharSet = CharSet.Ansi, SetLastError = true)]
+		[DllImport("kernel32", CharSet = CharSet.Unicode, SetLastError = true)]
 		public static extern bool FindNextFile(
 			IntPtr hFindFile,
 			out WIN32_FIND_DATA lpFindFileData);

@@ -41,8 +41,11 @@ namespace ChangeTracker
 
             textView.Properties.GetOrCreateSingletonProperty(() => new TypeCharFilter(textViewAdapter, textView));
 
-            openDocuments = new RunningDocumentTable();
-            openDocuments.Advise(this);
+            if (openDocuments == null)
+            {
+                openDocuments = new RunningDocumentTable();
+                openDocuments.Advise(this);
+            }
 
             xmlToCppConverter = new XmlToCppConverter();
             xmlValidator = new XmlValidator();
@@ -211,7 +214,7 @@ namespace ChangeTracker
             else
                 isChar = false;
 
-            return cmdGroup == VSConstants.VSStd2K && (nCmdID == (uint)VSConstants.VSStd2KCmdID.TYPECHAR || nCmdID != (uint)VSConstants.VSStd2KCmdID.BACKSPACE);
+            return cmdGroup == VSConstants.VSStd2K && (nCmdID == (uint)VSConstants.VSStd2KCmdID.TYPECHAR || nCmdID == (uint)VSConstants.VSStd2KCmdID.BACKSPACE);
         }
 
         public int QueryStatus(ref Guid pguidCmdGroup, uint cCmds, OLECMD[] prgCmds, IntPtr pCmdText)
