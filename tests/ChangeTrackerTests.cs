@@ -71,11 +71,12 @@ namespace Tests
         public void AnAttributeValueIsFoundPastEarlierMentionsOfItsName()
         {
             var xml = "<Window xmlns=\"https://mui.obnetro.com/schema/1.1\"><Grid><Button Name=\"TopButton\" MarginTop=\"4\" Top=\"10\"/></Grid></Window>";
+            const string xPath = "/Window/Grid/Button";
             MUIDesignerToolWindowControl.FileContent = xml;
-            typeof(ChangeTracker.Utils).GetProperty("ControlXPath").SetValue(null, "/Window/Grid/Button");
+            typeof(ChangeTracker.Utils).GetProperty("ControlXPath").SetValue(null, xPath);
             // as UpdateXmlAttributes finds the span of the value to replace
-            var args = new object[] { xml, "/Window/Grid/Button", null };
-            args = new object[] { Invoke("GetIndexOfXPathComponent", args), "Top", TextView(xml), null, null };
+            var index = Invoke("GetIndexOfXPathComponent", new object[] { xml, xPath, null });
+            var args = new object[] { index, "Top", TextView(xml), null, null };
             Assert.True(Task.Run(() => Invoke("FindIndexOfReplacement", args)).Wait(5000));
             Assert.Equal("10", xml.Substring((int)args[3], (int)args[4]));
         }

@@ -587,7 +587,7 @@ namespace ChangeTracker
                     break;
                 }
 
-                partialXmlContent = MUIDesignerToolWindowControl.FileContent.Substring(indexOfReplacemet + numOfBypassedChars + indexOfMatch);
+                partialXmlContent = partialXmlContent.Substring(indexOfMatch);
                 numOfBypassedChars = numOfBypassedChars + indexOfMatch;
             }
         }
