@@ -169,7 +169,7 @@ namespace MyProjectWizard
 			var relativeExamplePath = System.IO.Path.Combine("examples", _wizardForm.ExampleFolder);
 			var sourceExamplePath = System.IO.Path.Combine(_sourceDir, relativeExamplePath);
 
-			var maxPathLength = GetMaxPathLength(sourceExamplePath);
+			GetMaxPathLength(sourceExamplePath);
 		}
 
 		private int GetMaxPathLength(string path)
@@ -253,18 +253,18 @@ namespace MyProjectWizard
 			return maxPathLength;
 		}
 
-		private string GetProjectFile(string f, bool useLongName = true)
+		private string GetProjectFile(string filePath, bool useLongName = true)
 		{
 			var relativeExamplePath = System.IO.Path.Combine("examples", _wizardForm.ExampleFolder);
 			var sourceExamplePath = System.IO.Path.Combine(_sourceDir, relativeExamplePath);
 
-			return GetRelativePath(sourceExamplePath, f, useLongName);
+			return GetRelativePath(sourceExamplePath, filePath, useLongName);
 		}
 
-		private void ReplaceWithExampleFile(string sourcePath, string f)
+		private void ReplaceWithExampleFile(string sourcePath, string destPath)
 		{
 			// overwrite the destination with the example file's content
-			System.IO.File.Copy(sourcePath, f, true);
+			System.IO.File.Copy(sourcePath, destPath, true);
 		}
 
 		public string GetRelativePath(string relativeTo, string path, bool useLongName)

@@ -27,7 +27,7 @@ namespace MyProjectWizard {
 
         public string Addons {
             get { return _addons; }
-            set { _addons = AppendSpearatorIfNotExists(value); }
+            set { _addons = AppendSeparatorIfNotExists(value); }
         }
 
         public string Directory {
@@ -46,13 +46,13 @@ namespace MyProjectWizard {
                         dir += "64";
                     }
 
-                    AppendSpearatorIfNotExists(_dirPath);
+                    AppendSeparatorIfNotExists(_dirPath);
                     Addons = Path.Combine(_dirPath, dir);
                 }
             }
         }
 
-        private string AppendSpearatorIfNotExists(string path) {
+        private string AppendSeparatorIfNotExists(string path) {
             if (string.IsNullOrEmpty(path)) return path;
 
             if (!path.EndsWith(@"\",
@@ -123,8 +123,8 @@ namespace MyProjectWizard {
             if (!ValidIdentifier.IsMatch(name)) return false;
 
             var unsafeChars = Path.GetInvalidFileNameChars();
-            foreach (var invalidChar in name) {
-                if (unsafeChars.Contains(invalidChar)) return false;
+            foreach (var letter in name) {
+                if (unsafeChars.Contains(letter)) return false;
             }
 
             return true;
@@ -184,20 +184,20 @@ namespace MyProjectWizard {
             return false;
         }
 
-        private static string GetExampleValue(string v) {
-            var f = v.Substring(v.IndexOf(':'));
+        private static string GetExampleValue(string line) {
+            var value = line.Substring(line.IndexOf(':'));
 
-            var index = f.IndexOf("\"");
-            var endIndex = f.LastIndexOf("\"");
+            var index = value.IndexOf("\"");
+            var endIndex = value.LastIndexOf("\"");
 
-            return f.Substring(index + 1, endIndex - index - 1);
+            return value.Substring(index + 1, endIndex - index - 1);
         }
 
         private static int FindEndingIndex(string[] lines, int linesCount, int startingIndex) {
             for (int i = startingIndex + 1; i < linesCount; i++) {
-                var tmp = RemoveExtraCharacters(lines[i]);
+                var line = RemoveExtraCharacters(lines[i]);
 
-                if (tmp.Length >= 2 && !ContainsExampleString(tmp)) {
+                if (line.Length >= 2 && !ContainsExampleString(line)) {
                     return i;
                 }
             }
@@ -205,16 +205,16 @@ namespace MyProjectWizard {
             return linesCount;
         }
 
-        private static bool ContainsExampleString(string tmp) {
-            return ContainsExampleName(tmp) || ContainsExampleFolder(tmp);
+        private static bool ContainsExampleString(string line) {
+            return ContainsExampleName(line) || ContainsExampleFolder(line);
         }
 
-        private static bool ContainsExampleFolder(string tmp) => tmp.Contains("\"ExampleFolder\"");
+        private static bool ContainsExampleFolder(string line) => line.Contains("\"ExampleFolder\"");
 
-        private static bool ContainsExampleName(string tmp) => tmp.Contains("\"ExampleName\"");
+        private static bool ContainsExampleName(string line) => line.Contains("\"ExampleName\"");
 
-        private static string RemoveExtraCharacters(string v) {
-            return v.Trim(new char[] {' ', '{', '}', ','});
+        private static string RemoveExtraCharacters(string line) {
+            return line.Trim(new char[] {' ', '{', '}', ','});
         }
 
         private static int FindStartingIndex(string[] lines, int linesCount, string pluginType) {
@@ -230,7 +230,7 @@ namespace MyProjectWizard {
                 string[] lines = File.ReadAllLines(examplesPath);
                 int linesCount = lines.Length;
 
-                var examles = new List<Example>();
+                var examples = new List<Example>();
 
                 int startingIndex = FindStartingIndex(lines, linesCount, $"\"{pluginType}\"");
                 int endingIndex = FindEndingIndex(lines, linesCount, startingIndex);
@@ -243,11 +243,11 @@ namespace MyProjectWizard {
                         i++;
 
                         example.ExampleFolder = GetExampleValue(lines[i]);
-                        examles.Add(example);
+                        examples.Add(example);
                     }
                 }
 
-                return examles;
+                return examples;
             } catch {
                 return null;
             }

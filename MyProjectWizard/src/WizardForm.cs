@@ -76,18 +76,18 @@ namespace MyProjectWizard
         private void WizardPageContainer_SelectedPageChanged(object sender, EventArgs e)
         {
             // Separate Title and Subtitle
-            string[] Titles = new string[] { "" };
+            string[] titles = new string[] { "" };
             if (this.WizardPageContainer.SelectedPage.Text != null)
             {
-                Titles = this.WizardPageContainer.SelectedPage.Text.Split('|');
+                titles = this.WizardPageContainer.SelectedPage.Text.Split('|');
             }
 
-            this.headerLabel.Text = Titles[0]; // Copy Titles to header labels
+            this.headerLabel.Text = titles[0]; // Copy Titles to header labels
 
             // If there is no subtitle, the subtitle label is left unchanged
-            if (Titles.Length == 2)
+            if (titles.Length == 2)
             {
-                this.subHeaderLabel.Text = Titles[1].Trim();
+                this.subHeaderLabel.Text = titles[1].Trim();
             }
         }
 
@@ -271,15 +271,15 @@ namespace MyProjectWizard
         {
             try
             {
-                RegistryKey key64 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine,
+                RegistryKey obnetroKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine,
                         RegistryView.Registry32).OpenSubKey("Software\\Obnetro\\ObnetroX3", false);
 
                 if (x64)
                 {
-                    return (string)key64.GetValue("AppDirectory64");
+                    return (string)obnetroKey.GetValue("AppDirectory64");
                 }
 
-                return (string)key64.GetValue("AppDirectory");
+                return (string)obnetroKey.GetValue("AppDirectory");
             }
             catch
             {
@@ -419,17 +419,17 @@ namespace MyProjectWizard
                 }
                 catch
                 {
-                    var json3Examples = Utils.ParseExamplesLineByLine(examplesPath, PluginType.ToString());
-                    if (json3Examples == null || json3Examples.Count == 0)
+                    var lineByLineExamples = Utils.ParseExamplesLineByLine(examplesPath, PluginType.ToString());
+                    if (lineByLineExamples == null || lineByLineExamples.Count == 0)
                     {
                         this.selectedExampleComboBox.Items.Add(new PluginExample("Default example", "DefaultExample"));
                     }
                     else
                     {
-                        for (int i = 0; i < json3Examples.Count(); i++)
+                        for (int i = 0; i < lineByLineExamples.Count(); i++)
                         {
-                            string exampleName = json3Examples[i].ExampleName;
-                            string exampleFolder = json3Examples[i].ExampleFolder;
+                            string exampleName = lineByLineExamples[i].ExampleName;
+                            string exampleFolder = lineByLineExamples[i].ExampleFolder;
 
                             this.selectedExampleComboBox.Items.Add(new PluginExample(exampleName, exampleFolder));
                         }
