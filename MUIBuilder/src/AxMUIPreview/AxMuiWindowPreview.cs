@@ -194,13 +194,13 @@ namespace AxMUIPreview
             }
             set
             {
-                stdole.IFontDisp fontFromIFont = (stdole.IFontDisp)AxHost.GetIFontFromFont(value);
+                stdole.IFontDisp fontDisp = (stdole.IFontDisp)AxHost.GetIFontFromFont(value);
                 base.Font = value;
                 if (this.ocx == null)
                 {
                     return;
                 }
-                this.ocx.let_Font(fontFromIFont);
+                this.ocx.let_Font(fontDisp);
             }
         }
 
