@@ -148,11 +148,11 @@ namespace MuiControl
         {
             get { return width; }
             set {
-                var plcEnum = baseControl.GetParentLayoutControl().parentLayoutControlEnum;
+                var parentLayoutControlEnum = baseControl.GetParentLayoutControl().parentLayoutControlEnum;
                 var orientation = baseControl.GetParentLayoutControl().stackPanelOrientation;
-                if (plcEnum == ParentLayoutControl.ParentLayoutControlEnum.None)
+                if (parentLayoutControlEnum == ParentLayoutControl.ParentLayoutControlEnum.None)
                     return;
-                if (plcEnum == ParentLayoutControl.ParentLayoutControlEnum.StackPanel)
+                if (parentLayoutControlEnum == ParentLayoutControl.ParentLayoutControlEnum.StackPanel)
                 {
                     if (orientation == ParentLayoutControl.StackPanelOrientation.Vertical)
                         return;
@@ -166,11 +166,11 @@ namespace MuiControl
         {
             get { return height; }
             set {
-                var plcEnum = baseControl.GetParentLayoutControl().parentLayoutControlEnum;
+                var parentLayoutControlEnum = baseControl.GetParentLayoutControl().parentLayoutControlEnum;
                 var orientation = baseControl.GetParentLayoutControl().stackPanelOrientation;
-                if (plcEnum == ParentLayoutControl.ParentLayoutControlEnum.None)
+                if (parentLayoutControlEnum == ParentLayoutControl.ParentLayoutControlEnum.None)
                     return;
-                if (plcEnum == ParentLayoutControl.ParentLayoutControlEnum.StackPanel)
+                if (parentLayoutControlEnum == ParentLayoutControl.ParentLayoutControlEnum.StackPanel)
                 {
                     if (orientation == ParentLayoutControl.StackPanelOrientation.Horizontal)
                         return;
@@ -292,8 +292,7 @@ namespace MuiControl
             get { return color; }
             set {
                 color = value;
-                String toAdd = ColorToString(value);
-                propertyWindow.updateXml("Color", toAdd);
+                propertyWindow.updateXml("Color", ColorToString(value));
             }
         }
         private String ColorToString(System.Drawing.Color value)

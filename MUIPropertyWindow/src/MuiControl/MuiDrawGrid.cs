@@ -26,10 +26,7 @@ namespace MuiControl
                 }
                 else // regular load
                 {
-                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
-                    bool isValid = provider.IsValidIdentifier(value);
-
-                    if (isValid)
+                    if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onCellGetProps = value;
                     }
@@ -65,10 +62,7 @@ namespace MuiControl
                 }
                 else // regular load
                 {
-                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
-                    bool isValid = provider.IsValidIdentifier(value);
-
-                    if (isValid)
+                    if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onCellGetLiveValue = value;
                     }
@@ -104,10 +98,7 @@ namespace MuiControl
                 }
                 else // regular load
                 {
-                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
-                    bool isValid = provider.IsValidIdentifier(value);
-
-                    if (isValid)
+                    if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onCellGetComboItems = value;
                     }

@@ -68,10 +68,7 @@ namespace MuiControl
                 }
                 else // regular load
                 {
-                    System.CodeDom.Compiler.CodeDomProvider provider = System.CodeDom.Compiler.CodeDomProvider.CreateProvider("C#");
-                    bool isValid = provider.IsValidIdentifier(value);
-
-                    if (isValid)
+                    if (System.CodeDom.Compiler.CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onClick = value;
                     }

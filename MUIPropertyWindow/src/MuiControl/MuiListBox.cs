@@ -39,10 +39,7 @@ namespace MuiControl
                 }
                 else // regular load
                 {
-                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
-                    bool isValid = provider.IsValidIdentifier(value);
-
-                    if (isValid)
+                    if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onClick = value;
                     }
@@ -77,10 +74,7 @@ namespace MuiControl
                 }
                 else // regular load
                 {
-                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
-                    bool isValid = provider.IsValidIdentifier(value);
-
-                    if (isValid)
+                    if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         selectedIndexChanged = value;
                     }

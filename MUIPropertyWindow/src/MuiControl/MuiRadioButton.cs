@@ -59,10 +59,7 @@ namespace MuiControl
                 }
                 else // regular load
                 {
-                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
-                    bool isValid = provider.IsValidIdentifier(value);
-
-                    if (isValid)
+                    if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onCheckedChanged = value;
                     }

@@ -33,10 +33,7 @@ namespace MuiControl
                 }
                 else // regular load
                 {
-                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
-                    bool isValid = provider.IsValidIdentifier(value);
-
-                    if (isValid)
+                    if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onChange = value;
                     }
@@ -72,10 +69,7 @@ namespace MuiControl
                 }
                 else // regular load
                 {
-                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
-                    bool isValid = provider.IsValidIdentifier(value);
-
-                    if (isValid)
+                    if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onChanging = value;
                     }

@@ -121,10 +121,7 @@ namespace MuiControl
                 }
                 else // regular load
                 {
-                    CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");
-                    bool isValid = provider.IsValidIdentifier(value);
-
-                    if (isValid)
+                    if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onTextChanged = value;
                     }
