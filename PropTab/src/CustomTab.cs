@@ -57,13 +57,13 @@ namespace PropTab
 
 		public static Dictionary<string, string> GetEventHandlerNames(string name, string fileContent)
 		{
-			Dictionary<string, string> d = FillDictionary();
+			Dictionary<string, string> events = FillDictionary();
 			Dictionary<string, string> returnDictionary = FillDictionary();
 
 			if(name == "")//unregistered component
                 return returnDictionary;
 
-			foreach(KeyValuePair<string, string> kvp in d)
+			foreach(KeyValuePair<string, string> kvp in events)
 			{
 				int eventIndex = fileContent.IndexOf(name + "." + kvp.Key);
 				if(eventIndex == -1)
@@ -83,56 +83,56 @@ namespace PropTab
 
 		private static Dictionary<string, string> FillDictionary()
 		{
-			Dictionary<string,string> arrayOfEvents = new Dictionary<string,string>();
+			Dictionary<string,string> events = new Dictionary<string,string>();
             switch (selectedObject.GetType().ToString())
             {
                 case "MuiControl.MuiButton":
-                    arrayOfEvents.Add("OnClick", "");
+                    events.Add("OnClick", "");
                     break;
                 case "MuiControl.MuiMemo":
-                    arrayOfEvents.Add("OnChange", "");
+                    events.Add("OnChange", "");
                     break;
                 case "MuiControl.MuiTreeView":
-                    arrayOfEvents.Add("OnChange", "");
+                    events.Add("OnChange", "");
                     break;
                 case "MuiControl.MuiTextBox":
-                    arrayOfEvents.Add("OnTextChanged", "");
+                    events.Add("OnTextChanged", "");
                     break;
                 case "MuiControl.MuiTabControl":
-                    arrayOfEvents.Add("OnChange", "");
-                    arrayOfEvents.Add("OnChanging", "");
+                    events.Add("OnChange", "");
+                    events.Add("OnChanging", "");
                     break;
                 case "MuiControl.MuiDrawGrid":
-                    arrayOfEvents.Add("OnCellGetProps", "");
-                    arrayOfEvents.Add("OnCellGetLiveValue", "");
-                    arrayOfEvents.Add("OnCellGetComboItems", "");
+                    events.Add("OnCellGetProps", "");
+                    events.Add("OnCellGetLiveValue", "");
+                    events.Add("OnCellGetComboItems", "");
                     break;
                 case "MuiControl.MuiDateTimePicker":
-                    arrayOfEvents.Add("OnChange", "");
+                    events.Add("OnChange", "");
                     break;
                 case "MuiControl.MuiSearchEdit":
-                    arrayOfEvents.Add("OnChange", "");
+                    events.Add("OnChange", "");
                     break;
                 case "MuiControl.MuiCheckListBox":
-                    arrayOfEvents.Add("OnClick", "");
-                    arrayOfEvents.Add("OnClickCheck", "");
+                    events.Add("OnClick", "");
+                    events.Add("OnClickCheck", "");
                     break;
                 case "MuiControl.MuiRadioButton":
-                    arrayOfEvents.Add("OnCheckedChanged", "");
+                    events.Add("OnCheckedChanged", "");
                     break;
                 case "MuiControl.MuiListBox":
-                    arrayOfEvents.Add("OnClick", "");
-                    arrayOfEvents.Add("OnSelectedIndexChanged", "");
+                    events.Add("OnClick", "");
+                    events.Add("OnSelectedIndexChanged", "");
                     break;
                 case "MuiControl.MuiComboBox":
-                    arrayOfEvents.Add("OnSelectedIndexChanged", "");
-                    arrayOfEvents.Add("OnChange", "");
+                    events.Add("OnSelectedIndexChanged", "");
+                    events.Add("OnChange", "");
                     break;
                 case "MuiControl.MuiCheckBox":
-                    arrayOfEvents.Add("OnCheckedChanged", "");
+                    events.Add("OnCheckedChanged", "");
                     break;
             }
-            return arrayOfEvents;
+            return events;
 		}
     }
 }
