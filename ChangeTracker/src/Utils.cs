@@ -23,9 +23,9 @@ namespace ChangeTracker
 
         private static Notifier notifier;
 
-        private static object senderEx;
-        private static string attributeValueEx;
-        private static string attributeNameEx;
+        private static object previousSender;
+        private static string previousAttributeValue;
+        private static string previousAttributeName;
 
         public static ITextView getTextView(IVsTextView textViewAdapter)
         {
@@ -93,7 +93,7 @@ namespace ChangeTracker
 
         private static int GetIndexOfXPathComponent(string xmlContent, string xPath, out string nodeName)
         {
-            var doc = FindxPathComponent(xmlContent, xPath, out nodeName);
+            var doc = FindXPathComponent(xmlContent, xPath, out nodeName);
             var node = doc.SelectSingleNode(xPath);
             if (node != null)
             {
@@ -153,15 +153,13 @@ namespace ChangeTracker
                 }
             }
 
-            int result = indexStrippedFromWhiteSpace + indexOfWhitespaces - 1;
-
-            return result;
+            return indexStrippedFromWhiteSpace + indexOfWhitespaces - 1;
         }
 
-        private static System.Xml.XmlDocument FindxPathComponent(string xmlContent, string xPath, out string nodeName)
+        private static System.Xml.XmlDocument FindXPathComponent(string xmlContent, string xPath, out string nodeName)
         {
-            string noramspatternXssNamespace = @"xmlns(:\w+)?=""([^""]+)""|xsi(:\w+)?=""([^""]+)""";
-            xmlContent = System.Text.RegularExpressions.Regex.Replace(xmlContent, noramspatternXssNamespace, "");
+            string namespacePattern = @"xmlns(:\w+)?=""([^""]+)""|xsi(:\w+)?=""([^""]+)""";
+            xmlContent = System.Text.RegularExpressions.Regex.Replace(xmlContent, namespacePattern, "");
 
             // Set up the XML document.
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
@@ -206,7 +204,7 @@ namespace ChangeTracker
         /// </returns>
         private static ParentLayoutControl GetFirstParentLayoutControl()
         {
-            XmlDocument doc = FindxPathComponent(MUIDesignerToolWindowControl.FileContent, Utils.ControlXPath, out string nodeName);
+            XmlDocument doc = FindXPathComponent(MUIDesignerToolWindowControl.FileContent, Utils.ControlXPath, out string nodeName);
             System.Xml.XmlNode foundNode = doc.SelectSingleNode(Utils.ControlXPath);
 
             ParentLayoutControl parentLayoutControl = new ParentLayoutControl();
@@ -220,7 +218,7 @@ namespace ChangeTracker
                     parentLayoutControl.parentLayoutControlEnum = ParentLayoutControl.ParentLayoutControlEnum.StackPanel;
                     var attribute = foundNode.ParentNode.Attributes["Orientation"];
                     if (attribute != null)
-                        if (foundNode.ParentNode.Attributes["Orientation"].Value == "Horizontal")
+                        if (attribute.Value == "Horizontal")
                             parentLayoutControl.stackPanelOrientation = ParentLayoutControl.StackPanelOrientation.Horizontal;
                         else
                             parentLayoutControl.stackPanelOrientation = ParentLayoutControl.StackPanelOrientation.Vertical;
@@ -251,14 +249,13 @@ namespace ChangeTracker
         {
             // These properties are scaled
             string[] attributes = { "Height", "Width", "Top", "Left", "MarginLeft", "MarginTop", "MarginRight", "MarginBottom" };
-            XmlDocument doc = FindxPathComponent(MUIDesignerToolWindowControl.FileContent, Utils.ControlXPath, out string nodeName);
+            XmlDocument doc = FindXPathComponent(MUIDesignerToolWindowControl.FileContent, Utils.ControlXPath, out string nodeName);
             System.Xml.XmlNode foundNode = doc.SelectSingleNode(Utils.ControlXPath);
 
 
             foreach (string attribute in attributes)
             {
-                var attribueFound = (foundNode as System.Xml.XmlElement).HasAttribute(attribute);
-                if (attribueFound)
+                if ((foundNode as System.Xml.XmlElement).HasAttribute(attribute))
                 {
                     XMLText = SetUnscaledValue(attribute, foundNode.Attributes[attribute].Value, XMLText);
                 }
@@ -273,15 +270,15 @@ namespace ChangeTracker
         {
             string attributeValue = "";
 
-            System.Xml.Linq.XElement root1 = System.Xml.Linq.XElement.Parse(XMLText);
-            foreach (System.Xml.Linq.XElement data in root1.Elements("Property"))
+            System.Xml.Linq.XElement root = System.Xml.Linq.XElement.Parse(XMLText);
+            foreach (System.Xml.Linq.XElement data in root.Elements("Property"))
             {
                 System.Xml.Linq.XElement item = data.FirstNode as System.Xml.Linq.XElement;
 
-                var elementPropName = (data.FirstNode as System.Xml.Linq.XElement).Element("PropertyName");
+                var elementPropName = item.Element("PropertyName");
                 if (elementPropName != null && elementPropName.Value == attributeName)
                 {
-                    attributeValue = (data.FirstNode as System.Xml.Linq.XElement).Element("PropertyValue").Value;
+                    attributeValue = item.Element("PropertyValue").Value;
                 }
             }
 
@@ -297,10 +294,10 @@ namespace ChangeTracker
             {
                 System.Xml.Linq.XElement item = value.FirstNode as System.Xml.Linq.XElement;
 
-                var elementPropName = (value.FirstNode as System.Xml.Linq.XElement).Element("PropertyName");
+                var elementPropName = item.Element("PropertyName");
                 if (elementPropName != null && elementPropName.Value == attributeName)
                 {
-                    (value.FirstNode as System.Xml.Linq.XElement).Element("PropertyValue").Value = attributeValue;
+                    item.Element("PropertyValue").Value = attributeValue;
                     return root.ToString();
                 }
             }
@@ -325,13 +322,13 @@ namespace ChangeTracker
 
             textViewAdapter.SetSelection(line, col, line, col + nodeName.Length );
 
-            PropertyWindowControl PropertyWindow = MUIPropertyWindow.PropertyWindow.GetPropertyWindow();
+            PropertyWindowControl propertyWindow = PropertyWindow.GetPropertyWindow();
 
-            if (PropertyWindow != null)
+            if (propertyWindow != null)
             {
-                PropertyWindow.onInsertEventSnippetToCppAndHeader = InsertEventSnippetToCppAndHeader;
-                PropertyWindow.FileContent = MUIDesignerToolWindowControl.FileContent;
-                PropertyWindow.ValueChangedEvent += new PropertyWindowControl.MuiStringEventHandler(UpdateXmlAttributes);
+                propertyWindow.onInsertEventSnippetToCppAndHeader = InsertEventSnippetToCppAndHeader;
+                propertyWindow.FileContent = MUIDesignerToolWindowControl.FileContent;
+                propertyWindow.ValueChangedEvent += new PropertyWindowControl.MuiStringEventHandler(UpdateXmlAttributes);
 
                 ParentLayoutControl parentLayoutControl = GetFirstParentLayoutControl();
 
@@ -339,7 +336,7 @@ namespace ChangeTracker
                 if (xml == string.Empty)
                     return;
 
-                PropertyWindow.ShowProperties(xml, parentLayoutControl);
+                propertyWindow.ShowProperties(xml, parentLayoutControl);
             }
         }
 
@@ -360,31 +357,31 @@ namespace ChangeTracker
         private static void BindEventToControl(string cppFilePath, string headerFileContent, string controlName, string eventPropertyName, string eventPropertyValue)
         {
             GetITextView(cppFilePath, out ITextView textView, out IVsTextView textViewAdapter);
-            string xmlContent = textView.VisualSnapshot.GetText();
+            string cppContent = textView.VisualSnapshot.GetText();
 
             string className = GetClassName(headerFileContent).Substring(1);
             string functionName = "";
 
             int indexOfBindEvents = -1;
-            if (xmlContent.Contains("bindEvents()"))
+            if (cppContent.Contains("bindEvents()"))
             {
-                indexOfBindEvents = xmlContent.IndexOf("bindEvents()");
+                indexOfBindEvents = cppContent.IndexOf("bindEvents()");
                 functionName = "bindEvents()";
             }
-            else if (xmlContent.Contains("initiate()"))
+            else if (cppContent.Contains("initiate()"))
             {
-                indexOfBindEvents = xmlContent.IndexOf("initiate()");
+                indexOfBindEvents = cppContent.IndexOf("initiate()");
                 functionName = "initiate()";
             }
-            else if (xmlContent.Contains("::" + className))
+            else if (cppContent.Contains("::" + className))
             {
-                indexOfBindEvents = xmlContent.IndexOf("::" + className);
+                indexOfBindEvents = cppContent.IndexOf("::" + className);
                 functionName = className;
             }
 
             if (indexOfBindEvents != -1)
             {
-                int indexOfBracket = xmlContent.Substring(indexOfBindEvents).IndexOf('{') + indexOfBindEvents + 1;
+                int indexOfBracket = cppContent.Substring(indexOfBindEvents).IndexOf('{') + indexOfBindEvents + 1;
                 string snippet = controlName + "." + eventPropertyName + " += event(&" + className + "::" + eventPropertyValue + ");";
 
                 textView.TextBuffer.Insert(indexOfBracket, "\n\t" + snippet);
@@ -436,10 +433,10 @@ namespace ChangeTracker
             return headerFileContent.Substring(spaceIndex, index - spaceIndex);
         }
 
-        private static void GetPathsToHeaderAndCppFiles(string filePathCP, out string headerFilePath, out string cppFilePath)
+        private static void GetPathsToHeaderAndCppFiles(string filePath, out string headerFilePath, out string cppFilePath)
         {
-            var filename = Path.GetFileNameWithoutExtension(filePathCP);
-            var projectPath = Directory.GetParent(filePathCP).FullName;
+            var filename = Path.GetFileNameWithoutExtension(filePath);
+            var projectPath = Directory.GetParent(filePath).FullName;
 
             headerFilePath = Path.Combine(projectPath, filename + ".h");
             cppFilePath = Path.Combine(projectPath, filename + ".cpp");
@@ -481,7 +478,7 @@ namespace ChangeTracker
         private static void UpdateXmlAttributes(object sender, MuiStringEventArgs args)
         {
             // somehow updates propertyWindow for some UI components twice in a row -> this prevents it from beign executed twice
-            if (args.AttributeValue == attributeValueEx && args.AttributeName == attributeNameEx && sender == senderEx)
+            if (args.AttributeValue == previousAttributeValue && args.AttributeName == previousAttributeName && sender == previousSender)
                 return;
 
             // attributes to replace
@@ -490,20 +487,20 @@ namespace ChangeTracker
 
             GetITextView(MUIDesignerToolWindowControl.CurrentFile, out ITextView textView, out IVsTextView textViewAdapter);
 
-            XmlDocument doc = FindxPathComponent(MUIDesignerToolWindowControl.FileContent, Utils.ControlXPath, out string nodeName);
+            XmlDocument doc = FindXPathComponent(MUIDesignerToolWindowControl.FileContent, Utils.ControlXPath, out string nodeName);
             System.Xml.XmlNode foundNode = doc.SelectSingleNode(Utils.ControlXPath);
 
-            int indexOfReplacemet = GetIndexOfXPathComponent(MUIDesignerToolWindowControl.FileContent, Utils.ControlXPath, out nodeName);
+            int indexOfReplacement = GetIndexOfXPathComponent(MUIDesignerToolWindowControl.FileContent, Utils.ControlXPath, out nodeName);
 
             if (!(foundNode as System.Xml.XmlElement).HasAttribute(args.AttributeName))
             {
                 //attribute was not found, and needs to be created
                 string snippetString = replaceAttribute + "=\"" + replaceString + "\"";
-                InsertAttribute(textView, textViewAdapter, indexOfReplacemet, snippetString);
+                InsertAttribute(textView, textViewAdapter, indexOfReplacement, snippetString);
             }
             else
             {
-                FindIndexOfReplacement(indexOfReplacemet, replaceAttribute, textViewAdapter, out int startIndexOfDeletion, out int lengthOfDeletion);
+                FindIndexOfReplacement(indexOfReplacement, replaceAttribute, textViewAdapter, out int startIndexOfDeletion, out int lengthOfDeletion);
                 textView.TextBuffer.Replace(new Microsoft.VisualStudio.Text.Span(startIndexOfDeletion, lengthOfDeletion), replaceString);
             }
 
@@ -513,14 +510,13 @@ namespace ChangeTracker
 
 #region  prevent layout being drawn twice
             // somehow updates propertyWindow for some UI components twice in a row -> this prevents it from beign executed twice
-            attributeValueEx = args.AttributeValue;
-            attributeNameEx = args.AttributeName;
-            senderEx = sender;
+            previousAttributeValue = args.AttributeValue;
+            previousAttributeName = args.AttributeName;
+            previousSender = sender;
 #endregion
 
 
             string currentFile = VsTextViewListener.OpenedDocument;
-            string openedDocument = VsTextViewListener.OpenedDocument;
 
             MUIDesignerToolWindowControl.CurrentFile = currentFile;
             MUIDesignerToolWindowControl.FileContent = GetFileContent(currentFile);
@@ -529,7 +525,7 @@ namespace ChangeTracker
             MUIDesignerToolWindowControl.RefreshDesigner();
 
 
-            #region refresh cpp and hpp fiels
+            #region refresh cpp and hpp files
 
             XmlToCppConverter xmlToCppConverter = new XmlToCppConverter();
 
@@ -539,7 +535,7 @@ namespace ChangeTracker
                 return;
             }
 
-            xmlToCppConverter.Convert(openedDocument, null, null, MUIDesignerToolWindowControl.FileContent);      
+            xmlToCppConverter.Convert(currentFile, null, null, MUIDesignerToolWindowControl.FileContent);      
             
             #endregion
         }
@@ -558,14 +554,14 @@ namespace ChangeTracker
         /// startIndex        - where the replacement begins relative to the begining of the file
         /// lengthOfDeletion  - number of char to delete, after this length the inserting of new string can begin
         /// </return>
-        private static void FindIndexOfReplacement(int indexOfReplacemet, string attributeName, IVsTextView textViewAdapter, out int startIndexOfDeletion, out int lengthOfDeletion)
+        private static void FindIndexOfReplacement(int indexOfReplacement, string attributeName, IVsTextView textViewAdapter, out int startIndexOfDeletion, out int lengthOfDeletion)
         {
             GetLineAndColOfXPathControl(MUIDesignerToolWindowControl.FileContent,
                                         Utils.ControlXPath, textViewAdapter,
                                         out int line, out int col, out string nodeName);
 
 
-            string partialXmlContent = MUIDesignerToolWindowControl.FileContent.Substring(indexOfReplacemet);
+            string partialXmlContent = MUIDesignerToolWindowControl.FileContent.Substring(indexOfReplacement);
             int numOfBypassedChars = 0;
 
             while (true)
@@ -576,12 +572,12 @@ namespace ChangeTracker
 
                 if (partialXmlContent[indexOfMatch] == '=' && Char.IsWhiteSpace(partialXmlContent[indexOfMatch - attributeName.Length - 1]))
                 {   // match found!
-                    startIndexOfDeletion = indexOfReplacemet;
+                    startIndexOfDeletion = indexOfReplacement;
                     startIndexOfDeletion += GetDifferenceBetweenXmlDocAndXmlContent(line);
                     startIndexOfDeletion += indexOfMatch;
                     startIndexOfDeletion += numOfBypassedChars;
                     startIndexOfDeletion += MissingNewlinesInsideNode(partialXmlContent, indexOfMatch);
-                    startIndexOfDeletion += 1; // zacetek "
+                    startIndexOfDeletion += 1; // opening "
 
                     lengthOfDeletion = partialXmlContent.Substring(indexOfMatch + 2).IndexOf('"');
                     break;
@@ -613,10 +609,7 @@ namespace ChangeTracker
 
         private static int GetDifferenceBetweenXmlDocAndXmlContent(int line)
         {
-            int line1 = 0;
-            line1++;
-
-            return line1;
+            return 1;
         }
 
         enum FileType
