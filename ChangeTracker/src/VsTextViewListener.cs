@@ -135,7 +135,7 @@ namespace ChangeTracker
             this.adapter = adapter;
             adapter.AddCommandFilter(this, out nextCommandHandler);
 
-            timer = new System.Timers.Timer(600); // 600 miliseconds
+            timer = new System.Timers.Timer(600); // 600 milliseconds
             timer.Elapsed += new System.Timers.ElapsedEventHandler(timerElapsed);
             staticTextView = textView;
         }
@@ -199,7 +199,7 @@ namespace ChangeTracker
                     PropertyWindowControl propertyGridControl = PropertyWindow.GetPropertyWindow();
                     if (propertyGridControl !=  null && FileContent != OldFileContent)
                     {
-                        PropertyWindow.GetPropertyWindow().ClearPropertyGrid();
+                        propertyGridControl.ClearPropertyGrid();
                     }
                 }
             }
