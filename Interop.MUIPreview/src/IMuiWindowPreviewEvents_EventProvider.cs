@@ -8,12 +8,12 @@ namespace MUIPreview
   internal sealed partial class IMuiWindowPreviewEvents_EventProvider : IMuiWindowPreviewEvents_Event, IDisposable	{
     private IConnectionPointContainer m_ConnectionPointContainer;
     private ArrayList m_aEventSinkHelpers;
-    private IConnectionPoint m_ConnectionPoint;    private void Init()    {
-      IConnectionPoint pCP = null;
-      Guid tmp;
-      tmp = new Guid("FC45C073-F774-48BE-89B1-7E18280C1773");
-      m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
-      m_ConnectionPoint = (IConnectionPoint)pCP;
+    private IConnectionPoint m_ConnectionPoint;
+
+    private void Init()
+    {
+      Guid eventsInterfaceId = new Guid("FC45C073-F774-48BE-89B1-7E18280C1773");
+      m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out m_ConnectionPoint);
       m_aEventSinkHelpers = new ArrayList();
     }
 

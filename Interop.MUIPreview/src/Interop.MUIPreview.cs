@@ -41,7 +41,7 @@ public enum TxMouseButton
 /// </summary>
 [global::System.Runtime.InteropServices.ComImport]
 [global::System.Runtime.InteropServices.Guid("0106CC3C-6BD2-4CEF-A1F8-59175B668E48")]
-[global::System.Runtime.InteropServices.TypeLibType((short)0x1040)]
+[global::System.Runtime.InteropServices.TypeLibType(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDual | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 public interface IMuiWindowPreview {
     /// <summary>
     /// Returns the font used by the preview control.
@@ -143,8 +143,8 @@ public interface IMuiWindowPreview {
 /// </summary>
 [global::System.Runtime.InteropServices.ComImport]
 [global::System.Runtime.InteropServices.Guid("FC45C073-F774-48BE-89B1-7E18280C1773")]
-[global::System.Runtime.InteropServices.TypeLibType((short)4096)]
-[global::System.Runtime.InteropServices.InterfaceType((short)2)]
+[global::System.Runtime.InteropServices.TypeLibType(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+[global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 public interface IMuiWindowPreviewEvents {
     /// <summary>
     /// Occurs when the onActivate event is triggered.
@@ -351,7 +351,7 @@ public delegate void IMuiWindowPreviewEvents_OnPaintEventHandler();
 /// </summary>
 [global::System.Runtime.InteropServices.ComEventInterface(typeof(IMuiWindowPreviewEvents), typeof(IMuiWindowPreviewEvents_EventProvider))]
 [global::System.Runtime.InteropServices.ComVisible(false)]
-[global::System.Runtime.InteropServices.TypeLibType((short)16)]
+[global::System.Runtime.InteropServices.TypeLibType(global::System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
 public interface IMuiWindowPreviewEvents_Event {
     event IMuiWindowPreviewEvents_OnActivateEventHandler OnActivate;
     event IMuiWindowPreviewEvents_OnAfterMonitorDpiChangedEventHandler OnAfterMonitorDpiChanged;
@@ -379,9 +379,9 @@ public interface MuiWindowPreview : IMuiWindowPreview, IMuiWindowPreviewEvents_E
 
 [global::System.Runtime.InteropServices.ComImport]
 [global::System.Runtime.InteropServices.Guid("A8E359E7-A955-4DF7-862A-D01C0CD9854C")]
-[global::System.Runtime.InteropServices.ClassInterface((short)0)]
+[global::System.Runtime.InteropServices.ClassInterface(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
 [global::System.Runtime.InteropServices.ComSourceInterfaces("MUIPreview.IMuiWindowPreviewEvents\0\0")]
-[global::System.Runtime.InteropServices.TypeLibType((short)0x22)]
+[global::System.Runtime.InteropServices.TypeLibType(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | global::System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
 public class MuiWindowPreviewClass : IMuiWindowPreview, MuiWindowPreview, IMuiWindowPreviewEvents_Event {
     /// <summary>
     /// Returns the font used by the preview control.
