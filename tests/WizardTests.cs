@@ -106,6 +106,7 @@ namespace Tests
                 "        \"ExampleFolder\": \"Filter\" }", "      { \"ExampleName\": \"Export\",", "        \"ExampleFolder\": \"Export\" }", "    ]" });
             Assert.Equal(new[] { "Hello" }, Examples(PluginType.ObnetroXPlugin));
             Assert.Equal(new[] { "Filter", "Export" }, Examples(PluginType.ProcessingPlugin));
+            Assert.Empty(MyProjectWizard.Utils.ParseExamplesLineByLine(json, PluginType.MarkerPlugin.ToString()));
         }
 
         void Answer()

@@ -202,37 +202,43 @@ namespace MyProjectWizard
 
 				if (findHandle.ToInt64() != -1)
 				{
-					do
+					try
 					{
-						var subDirLength = 0;
-
-						var isDirectory = (findFileData.dwFileAttributes & FILE_ATTRIBUTE_DIRECTORY) == FILE_ATTRIBUTE_DIRECTORY;
-
-						if (isDirectory)
+						do
 						{
-							if (!findFileData.cFileName.Equals(".") && !findFileData.cFileName.Equals(".."))
+							var subDirLength = 0;
+
+							var isDirectory = (findFileData.dwFileAttributes & FILE_ATTRIBUTE_DIRECTORY) == FILE_ATTRIBUTE_DIRECTORY;
+
+							if (isDirectory)
 							{
-								var fileName = System.IO.Path.Combine(path, findFileData.cFileName);
+								if (!findFileData.cFileName.Equals(".") && !findFileData.cFileName.Equals(".."))
+								{
+									var fileName = System.IO.Path.Combine(path, findFileData.cFileName);
 
-								subDirLength = GetMaxPathLength(fileName);
+									subDirLength = GetMaxPathLength(fileName);
+								}
 							}
-						}
-						else
-						{
-							var sourcePath = System.IO.Path.Combine(path, findFileData.cFileName);
-							var destPath = LONG_PATH_PREFIX + System.IO.Path.Combine(_sourceDir, GetProjectFile(sourcePath));
+							else
+							{
+								var sourcePath = System.IO.Path.Combine(path, findFileData.cFileName);
+								var destPath = LONG_PATH_PREFIX + System.IO.Path.Combine(_sourceDir, GetProjectFile(sourcePath));
 
-							ReplaceWithExampleFile(sourcePath, destPath);
-						}
+								ReplaceWithExampleFile(sourcePath, destPath);
+								subDirLength = sourcePath.Length;
+							}
 
-						if (maxPathLength < subDirLength)
-						{
-							maxPathLength = subDirLength;
-						}
+							if (maxPathLength < subDirLength)
+							{
+								maxPathLength = subDirLength;
+							}
 
-					} while (FindNextFile(findHandle, out findFileData));
-
-					FindClose(findHandle);
+						} while (FindNextFile(findHandle, out findFileData));
+					}
+					finally
+					{
+						FindClose(findHandle);
+					}
 				}
 				else
 				{

@@ -233,6 +233,7 @@ namespace MyProjectWizard {
                 var examples = new List<Example>();
 
                 int startingIndex = FindStartingIndex(lines, linesCount, $"\"{pluginType}\"");
+                if (startingIndex == -1) return examples;
                 int endingIndex = FindEndingIndex(lines, linesCount, startingIndex);
 
                 for (int i = startingIndex; i < endingIndex; i++) {
