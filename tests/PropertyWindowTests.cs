@@ -133,6 +133,11 @@ namespace Tests
             var names = CustomTab.GetEventHandlerNames("list", cpp);
             Assert.Equal(new Dictionary<string, string> { { "OnClick", "onListClick" }, { "OnSelectedIndexChanged", "" } }, names);
             Assert.All(CustomTab.GetEventHandlerNames("", cpp).Values, v => Assert.Equal("", v));
+
+            // one event's name begins another's, one control's ends another's
+            Show(Xml("CheckListBox", "Name", "tasks"), default);
+            cpp = "\ttasks.OnClickCheck += event(&MyPlugin::onTasksClickCheck);\n\tsubtasks.OnClick += event(&MyPlugin::onSubtasksClick);\n\ttasks.OnClick += event(&MyPlugin::onTasksClick);";
+            Assert.Equal(new Dictionary<string, string> { { "OnClick", "onTasksClick" }, { "OnClickCheck", "onTasksClickCheck" } }, CustomTab.GetEventHandlerNames("tasks", cpp));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms.PropertyGridInternal;
 using System.Windows.Forms;
 
@@ -65,7 +66,8 @@ namespace PropTab
 
 			foreach(KeyValuePair<string, string> kvp in events)
 			{
-				int eventIndex = fileContent.IndexOf(name + "." + kvp.Key);
+				Match binding = Regex.Match(fileContent, @"\b" + Regex.Escape(name + "." + kvp.Key) + @"\b");
+				int eventIndex = binding.Success ? binding.Index : -1;
 				if(eventIndex == -1)
 				{
 					returnDictionary[kvp.Key] = "";
