@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -36,11 +37,12 @@ namespace Tests
         static IVsTextView TextView(string text)
         {
             var lines = text.Split('\n');
+            int Position(object line, object index) => lines.Take((int)line).Sum(l => l.Length + 1) + (int)index;
             var buffer = Fake<IVsTextLines>.Of((name, args) =>
             {
                 if (name == "GetLineCount") args[0] = lines.Length;
-                if (name == "GetLengthOfLine") args[1] = lines[(int)args[0]].Length;
-                if (name == "GetLineText") args[4] = text;
+                if (name == "GetLengthOfLine") args[1] = lines[(int)args[0]].TrimEnd('\r').Length;
+                if (name == "GetLineText") args[4] = text.Substring(Position(args[0], args[1]), Position(args[2], args[3]) - Position(args[0], args[1]));
                 return null;
             });
             return Fake<IVsTextView>.Of((name, args) =>
@@ -65,6 +67,13 @@ namespace Tests
             Thread.Sleep(1000);
             Assert.Equal(xml, TypeCharFilter.OldFileContent);
             Assert.Equal(xml, MUIDesignerToolWindowControl.FileContent);
+
+            // a second view's filter takes over the timer: the first view's timer no longer refreshes
+            filter.Exec(ref group, (uint)VSConstants.VSStd2KCmdID.BACKSPACE, 0, IntPtr.Zero, IntPtr.Zero);
+            new TypeCharFilter(TextView(xml), null);
+            TypeCharFilter.FileContent = xml + " ";
+            Thread.Sleep(1000);
+            Assert.Equal(xml, TypeCharFilter.OldFileContent);
         }
 
         [Fact]
@@ -79,6 +88,18 @@ namespace Tests
             var args = new object[] { index, "Top", TextView(xml), null, null };
             Assert.True(Task.Run(() => Invoke("FindIndexOfReplacement", args)).Wait(5000));
             Assert.Equal("10", xml.Substring((int)args[3], (int)args[4]));
+        }
+
+        [Fact]
+        public void SelectingAControlSelectsItsNameWhateverTheLineBreaks()
+        {
+            foreach (var lineBreak in new[] { "\n", "\r\n" })
+            {
+                var xml = string.Join(lineBreak, "<Window xmlns=\"https://mui.obnetro.com/schema/1.1\">", "  <Grid>", "    <Button Name=\"ok\"/>", "  </Grid>", "</Window>");
+                var args = new object[] { xml, "/Window/Grid/Button", TextView(xml), null, null, null };
+                Invoke("GetLineAndColOfXPathControl", args);
+                Assert.Equal((2, "Button"), ((int)args[3], xml.Split('\n')[2].Substring((int)args[4], ((string)args[5]).Length)));
+            }
         }
 
         static object Invoke(string method, object[] args) =>

@@ -120,7 +120,11 @@ namespace ChangeTracker
             for (int i = 0; i < lineCount; i++)
             {
                 lines.GetLengthOfLine(i, out int lengthOfCurrentLine);
-                lengthOfCurrentLine += Environment.NewLine.Length;
+                if (i + 1 < lineCount)
+                {   // the line break as the text has it: CRLF or LF
+                    lines.GetLineText(i, lengthOfCurrentLine, i + 1, 0, out string lineBreak);
+                    lengthOfCurrentLine += lineBreak.Length;
+                }
 
                 index -= lengthOfCurrentLine;
                 if (index < 0)
@@ -419,7 +423,7 @@ namespace ChangeTracker
         private static string ReplaceSnippets(string snippet, string headerFilePath, string eventPropertyValue)
         {
             string headerFileContent = GetFileContent(headerFilePath);
-            string className = GetClassName(headerFileContent);
+            string className = GetClassName(headerFileContent).Substring(1);
             snippet = snippet.Replace("CLASSNAME", className);
 
             return snippet.Replace("EVENTNAME", eventPropertyValue);

@@ -135,6 +135,7 @@ namespace ChangeTracker
             this.adapter = adapter;
             adapter.AddCommandFilter(this, out nextCommandHandler);
 
+            timer?.Dispose(); // the previous view's timer
             timer = new System.Timers.Timer(600); // 600 milliseconds
             timer.Elapsed += new System.Timers.ElapsedEventHandler(timerElapsed);
             staticTextView = textView;
