@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using MuiControl;
 using MUIPropertyWindow;
 using PropTab;
@@ -52,6 +53,8 @@ namespace Tests
             Assert.Equal(("title", "Hello", TextAlign.Center, 120, 3, MuiControl.Boolean.False), (label.Name, label.Text, label.TextAlign, label.Size.Width, label.Margin.Top, label.Enabled));
             Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0).ToArgb(), label.Color.ToArgb());
             Assert.Equal(System.Drawing.Color.FromArgb(0x30, 0x20, 0x10).ToArgb(), Show(Xml("Label", "Color", "#102030"), default).Color.ToArgb());
+            foreach (var name in new[] { "AliceBlue", "BlanchedAlmond", "Ivory", "PeachPuff", "Tomato" })
+                Assert.Equal(System.Drawing.Color.FromName(name).ToArgb(), Show(Xml("Label", "Color", name), default).Color.ToArgb());
 
             var types = new[] { "Button", "CaptionPanel", "CheckBox", "CheckListBox", "ComboBox", "DateTimePicker", "DrawGrid", "Grid", "IconButton",
                 "Image", "Label", "ListBox", "Memo", "RadioButton", "SearchEdit", "Splitter", "StackPanel", "TabControl", "TextBox", "TreeView" };
@@ -123,6 +126,31 @@ namespace Tests
             Assert.Equal(1, MessageBoxes.Close(() => picker.OnChange = "not a name"));
             Assert.Equal("onWhenChange", picker.OnChange);
             Assert.Single(snippets);
+
+            var unnamed = (MuiDateTimePicker)Show(Xml("DateTimePicker"), default);
+            Assert.Equal(1, MessageBoxes.Close(() => unnamed.OnChange = "onChange"));
+            Assert.Null(unnamed.OnChange);
+            Assert.Single(snippets);
+        }
+
+        /// The grid's drop-down, where the user picks 4 March 2026, 14:30.
+        class DropDown : IServiceProvider, IWindowsFormsEditorService
+        {
+            public DateTimePicker Shown;
+            public object GetService(Type serviceType) => this;
+            public void DropDownControl(Control control) => (Shown = (DateTimePicker)control).Value = new DateTime(2026, 3, 4, 14, 30, 0);
+            public void CloseDropDown() { }
+            public DialogResult ShowDialog(Form dialog) => DialogResult.None;
+        }
+
+        [Fact]
+        public void DateAndTimeArePickedInADropDownPickerThatIsThenReleased()
+        {
+            var dropDown = new DropDown();
+            Assert.Equal(new DateTime(2026, 3, 4, 14, 30, 0), new MuiControl.Util.DateTimePickerEditor().EditValue(null, dropDown, DateTime.Today));
+            Assert.True(dropDown.Shown.IsDisposed);
+            Assert.Equal("14:30:00", new TimePickerEditor().EditValue(null, dropDown, "09:00:00"));
+            Assert.True(dropDown.Shown.IsDisposed);
         }
 
         [Fact]

@@ -11,11 +11,11 @@ namespace MUIPropertyWindow.Controls
 
         public static Dictionary<string, string> ColorTable = new Dictionary<string, string>()
         {
-            { "aliceblue","#F0F8FF"},{ "antiquewhite","#D7EBFA"},{ "aqua","#FFFF00"},{ "aquamarine","#D4FF7F"},{
+            { "aliceblue","#FFF8F0"},{ "antiquewhite","#D7EBFA"},{ "aqua","#FFFF00"},{ "aquamarine","#D4FF7F"},{
                 "azure",
                 "#FFFFF0"
             },
-            { "beige","#DCF5F5"},{ "bisque","#C4E4FF"},{ "black","#000000"},{ "blanchedalmond","#CDFFFF"},{
+            { "beige","#DCF5F5"},{ "bisque","#C4E4FF"},{ "black","#000000"},{ "blanchedalmond","#CDEBFF"},{
                 "blue",
                 "#FF0000"
             },
@@ -55,7 +55,7 @@ namespace MUIPropertyWindow.Controls
                 "hotpink",
                 "#B469FF"
             },
-            { "indianred","#5C5CCD"},{ "indigo","#82004B"},{ "ivory","#F0F0FF"},{ "khaki","#8CE6F0"},{
+            { "indianred","#5C5CCD"},{ "indigo","#82004B"},{ "ivory","#F0FFFF"},{ "khaki","#8CE6F0"},{
                 "lavender",
                 "#FAE6E6"
             },
@@ -100,7 +100,7 @@ namespace MUIPropertyWindow.Controls
                 "papayawhip",
                 "#D5EFFF"
             },
-            { "peachpuff","#BDDBFF"},{ "peru","#3F85CD"},{ "pink","#CBC0FF"},{ "plum","#DDA0DD"},{ "powderblue","#E6E0B0"},{
+            { "peachpuff","#B9DAFF"},{ "peru","#3F85CD"},{ "pink","#CBC0FF"},{ "plum","#DDA0DD"},{ "powderblue","#E6E0B0"},{
                 "purple",
                 "#800080"
             },
@@ -117,7 +117,7 @@ namespace MUIPropertyWindow.Controls
                 "teal",
                 "#808000"
             },
-            { "thistle","#D8BFD8"},{ "tomato","#4763FD"},{ "turquoise","#D0E040"},{ "violet","#EE82EE"},{ "wheat","#B3DEF5"},
+            { "thistle","#D8BFD8"},{ "tomato","#4763FF"},{ "turquoise","#D0E040"},{ "violet","#EE82EE"},{ "wheat","#B3DEF5"},
             {
                 "white",
                 "#FFFFFF"

@@ -27,9 +27,11 @@ namespace MuiControl.Util
             if (editorService == null)
                 return null;
 
-            var picker = new DateTimePicker { Format = format, ShowUpDown = format == DateTimePickerFormat.Time, Value = value };
-            editorService.DropDownControl(picker);
-            return picker.Value;
+            using (var picker = new DateTimePicker { Format = format, ShowUpDown = format == DateTimePickerFormat.Time, Value = value })
+            {
+                editorService.DropDownControl(picker);
+                return picker.Value;
+            }
         }
     }
 }

@@ -46,17 +46,17 @@ namespace MuiControl
                     onClick = value;
                     return;
                 }
+                if (this.name == string.Empty)
+                {
+                    MessageBox.Show("Name property must not be empty.");
+                    return;
+                }
+
                 if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     onClick = value;
                 else
                 {
                     MessageBox.Show("Specified value can not be function name");
-                    return;
-                }
-
-                if (this.name == string.Empty)
-                {
-                    MessageBox.Show("Name property must not be empty.");
                     return;
                 }
                 const string headerAdditionalText = "\tvoid EVENTNAME(Obnetro::MUI::Button& btn, Obnetro::MUI::EventArgs& args);\n";

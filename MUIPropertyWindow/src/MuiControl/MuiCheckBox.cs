@@ -49,16 +49,16 @@ namespace MuiControl
                     onCheckedEvent = value;
                     return;
                 }
+                if (this.name == string.Empty)
+                {
+                    MessageBox.Show("Name property must not be empty.");
+                    return;
+                }
                 if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     onCheckedEvent = value;
                 else
                 {
                     MessageBox.Show("Specified value can not be function name");
-                    return;
-                }
-                if (this.name == string.Empty)
-                {
-                    MessageBox.Show("Name property must not be empty.");
                     return;
                 }
                 const string headerAdditionalText = "\tvoid EVENTNAME(Obnetro::MUI::CheckBox& checkBox, Obnetro::MUI::EventArgs& args);\n";

@@ -37,16 +37,16 @@ namespace MuiControl
                     onClick = value;
                     return;
                 }
+                if (this.name == string.Empty)
+                {
+                    MessageBox.Show("Name property must not be empty.");
+                    return;
+                }
                 if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     onClick = value;
                 else
                 {
                     MessageBox.Show("Specified value can not be function name");
-                    return;
-                }
-                if (this.name == string.Empty)
-                {
-                    MessageBox.Show("Name property must not be empty.");
                     return;
                 }
                 const string headerAdditionalText = "\tvoid EVENTNAME(Obnetro::MUI::CheckListBox& checkListBox, Obnetro::MUI::EventArgs& args);\n";
@@ -66,16 +66,16 @@ namespace MuiControl
                     onClickCheck = value;
                     return;
                 }
+                if (this.name == string.Empty)
+                {
+                    MessageBox.Show("Name property must not be empty.");
+                    return;
+                }
                 if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     onClickCheck = value;
                 else
                 {
                     MessageBox.Show("Specified value can not be function name");
-                    return;
-                }
-                if (this.name == string.Empty)
-                {
-                    MessageBox.Show("Name property must not be empty.");
                     return;
                 }
                 const string headerAdditionalText = "\tvoid EVENTNAME(Obnetro::MUI::CheckListBox& checkListBox, Obnetro::MUI::EventArgs& args);\n";

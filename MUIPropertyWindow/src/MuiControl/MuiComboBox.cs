@@ -48,16 +48,16 @@ namespace MuiControl
                     return;
                 }
                 
+                if (this.name == string.Empty)
+                {
+                    MessageBox.Show("Name property must not be empty.");
+                    return;
+                }
                 if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     comboBoxSelectionChanged = value;
                 else
                 {
                     MessageBox.Show("Specified value can not be function name");
-                    return;
-                }
-                if (this.name == string.Empty)
-                {
-                    MessageBox.Show("Name property must not be empty.");
                     return;
                 }
                 const string headerAdditionalText = "\tvoid EVENTNAME(Obnetro::MUI::ComboBox& comboBox, Obnetro::MUI::EventArgs& args);\n";
@@ -78,16 +78,16 @@ namespace MuiControl
                     comboBoxOnChange = value;
                     return;
                 }
+                if (this.name == string.Empty)
+                {
+                    MessageBox.Show("Name property must not be empty.");
+                    return;
+                }
                 if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     comboBoxOnChange = value;
                 else
                 {
                     MessageBox.Show("Specified value can not be function name");
-                    return;
-                }
-                if (this.name == string.Empty)
-                {
-                    MessageBox.Show("Name property must not be empty.");
                     return;
                 }
                 const string headerAdditionalText = "\tvoid EVENTNAME(Obnetro::MUI::ComboBox& comboBox, Obnetro::MUI::EventArgs& args);\n";

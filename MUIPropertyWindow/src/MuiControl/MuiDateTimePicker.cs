@@ -63,16 +63,16 @@ namespace MuiControl
                     this.onChange = value;
                     return;
                 }
+                if (this.name == string.Empty)
+                {
+                    MessageBox.Show("Name property must not be empty.");
+                    return;
+                }
                 if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     this.onChange = value;
                 else
                 {
                     MessageBox.Show("Specified value can not be function name");
-                    return;
-                }
-                if (this.name == string.Empty)
-                {
-                    MessageBox.Show("Name property must not be empty.");
                     return;
                 }
                 const string headerAdditionalText = "\tvoid EVENTNAME(Obnetro::MUI::DateTimePicker& dateTimePicker, Obnetro::MUI::EventArgs& args);\n";

@@ -26,6 +26,12 @@ namespace MuiControl
                 }
                 else // regular load
                 {
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
                     if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onCellGetProps = value;
@@ -33,12 +39,6 @@ namespace MuiControl
                     else
                     {
                         MessageBox.Show("Specified value can not be function name");
-                        return;
-                    }
-
-                    if (name == string.Empty)
-                    {
-                        MessageBox.Show("Name property must not be empty.");
                         return;
                     }
 
@@ -62,6 +62,12 @@ namespace MuiControl
                 }
                 else // regular load
                 {
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
                     if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onCellGetLiveValue = value;
@@ -69,12 +75,6 @@ namespace MuiControl
                     else
                     {
                         MessageBox.Show("Specified value can not be function name");
-                        return;
-                    }
-
-                    if (name == string.Empty)
-                    {
-                        MessageBox.Show("Name property must not be empty.");
                         return;
                     }
 
@@ -98,6 +98,12 @@ namespace MuiControl
                 }
                 else // regular load
                 {
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
                     if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onCellGetComboItems = value;
@@ -105,12 +111,6 @@ namespace MuiControl
                     else
                     {
                         MessageBox.Show("Specified value can not be function name");
-                        return;
-                    }
-
-                    if (name == string.Empty)
-                    {
-                        MessageBox.Show("Name property must not be empty.");
                         return;
                     }
 

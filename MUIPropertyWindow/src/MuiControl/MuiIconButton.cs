@@ -68,6 +68,12 @@ namespace MuiControl
                 }
                 else // regular load
                 {
+                    if (name == string.Empty)
+                    {
+                        System.Windows.MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
                     if (System.CodeDom.Compiler.CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onClick = value;
@@ -75,12 +81,6 @@ namespace MuiControl
                     else
                     {
                         System.Windows.MessageBox.Show("Specified value can not be function name");
-                        return;
-                    }
-
-                    if (name == string.Empty)
-                    {
-                        System.Windows.MessageBox.Show("Name property must not be empty.");
                         return;
                     }
 

@@ -39,6 +39,12 @@ namespace MuiControl
                 }
                 else // regular load
                 {
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
                     if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onClick = value;
@@ -46,12 +52,6 @@ namespace MuiControl
                     else
                     {
                         MessageBox.Show("Specified value can not be function name");
-                        return;
-                    }
-
-                    if (name == string.Empty)
-                    {
-                        MessageBox.Show("Name property must not be empty.");
                         return;
                     }
 
@@ -74,6 +74,12 @@ namespace MuiControl
                 }
                 else // regular load
                 {
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
                     if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         selectedIndexChanged = value;
@@ -81,12 +87,6 @@ namespace MuiControl
                     else
                     {
                         MessageBox.Show("Specified value can not be function name");
-                        return;
-                    }
-
-                    if (name == string.Empty)
-                    {
-                        MessageBox.Show("Name property must not be empty.");
                         return;
                     }
 

@@ -52,6 +52,12 @@ namespace MuiControl
                 }
                 else // regular load
                 {
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
                     if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onChange = value;
@@ -59,12 +65,6 @@ namespace MuiControl
                     else
                     {
                         throw new Exception("Specified value can not be function name");
-                    }
-
-                    if (name == string.Empty)
-                    {
-                        MessageBox.Show("Name property must not be empty.");
-                        return;
                     }
 
                     string headerSnippet = "	void EVENTNAME(Obnetro::MUI::Memo& memo, Obnetro::MUI::EventArgs& args);\n";

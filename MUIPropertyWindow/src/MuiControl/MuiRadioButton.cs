@@ -59,6 +59,12 @@ namespace MuiControl
                 }
                 else // regular load
                 {
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
                     if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onCheckedChanged = value;
@@ -66,12 +72,6 @@ namespace MuiControl
                     else
                     {
                         MessageBox.Show("Specified value can not be function name");
-                        return;
-                    }
-
-                    if (name == string.Empty)
-                    {
-                        MessageBox.Show("Name property must not be empty.");
                         return;
                     }
 

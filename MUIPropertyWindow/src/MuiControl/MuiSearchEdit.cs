@@ -47,6 +47,12 @@ namespace MuiControl
                 }
                 else // regular load
                 {
+                    if (name == string.Empty)
+                    {
+                        MessageBox.Show("Name property must not be empty.");
+                        return;
+                    }
+
                     if (CodeDomProvider.CreateProvider("C#").IsValidIdentifier(value))
                     {
                         onChange = value;
@@ -54,12 +60,6 @@ namespace MuiControl
                     else
                     {
                         MessageBox.Show("Specified value can not be function name");
-                        return;
-                    }
-
-                    if (name == string.Empty)
-                    {
-                        MessageBox.Show("Name property must not be empty.");
                         return;
                     }
 
