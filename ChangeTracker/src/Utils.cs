@@ -363,7 +363,7 @@ namespace ChangeTracker
             GetITextView(cppFilePath, out ITextView textView, out IVsTextView textViewAdapter);
             string cppContent = textView.VisualSnapshot.GetText();
 
-            string className = GetClassName(headerFileContent).Substring(1);
+            string className = GetClassName(headerFileContent);
             string functionName = "";
 
             int indexOfBindEvents = -1;
@@ -423,7 +423,7 @@ namespace ChangeTracker
         private static string ReplaceSnippets(string snippet, string headerFilePath, string eventPropertyValue)
         {
             string headerFileContent = GetFileContent(headerFilePath);
-            string className = GetClassName(headerFileContent).Substring(1);
+            string className = GetClassName(headerFileContent);
             snippet = snippet.Replace("CLASSNAME", className);
 
             return snippet.Replace("EVENTNAME", eventPropertyValue);
@@ -434,7 +434,7 @@ namespace ChangeTracker
             int index = headerFileContent.IndexOf(':') - 1;
             int spaceIndex = headerFileContent.Substring(0, index).LastIndexOf(' ');
 
-            return headerFileContent.Substring(spaceIndex, index - spaceIndex);
+            return headerFileContent.Substring(spaceIndex + 1, index - spaceIndex - 1);
         }
 
         private static void GetPathsToHeaderAndCppFiles(string filePath, out string headerFilePath, out string cppFilePath)
